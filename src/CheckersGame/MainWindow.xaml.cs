@@ -203,6 +203,10 @@ namespace CheckersGame
             PosMoves.Clear();
             ShowNormMove(x, y, 1, Check);
             ShowNormMove(x, y, -1, Check);
+            if (Check == true && PosMoves.Count > 0)
+            {
+                MultiTurn = true;
+            }
         }
 
         void ResetGrid()
