@@ -288,11 +288,11 @@ namespace CheckersGame
             }
             if (Wheats == 0)
             {
-                Restart("Wheat");
+                Restart("Red");
             }
             if (Red == 0)
             {
-                Restart("Red");
+                Restart("Wheat");
             }
         }
         private void canMain_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
