@@ -297,8 +297,7 @@ namespace CheckersGame
         }
         private void canMain_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            System.Windows.Point TheMousePos = new System.Windows.Point();
-            TheMousePos = System.Windows.Input.Mouse.GetPosition(canMain);
+            System.Windows.Point TheMousePos = System.Windows.Input.Mouse.GetPosition(canMain);
 
             int PosX = Convert.ToInt16(Math.Round(TheMousePos.X / 50));
             int PosY = Convert.ToInt16(Math.Round(TheMousePos.Y / 50));
