@@ -22,7 +22,7 @@ namespace CheckersGame
     {
         List<Point> PosMoves = new List<Point>();
 
-        Rectangle[,] ds = new Rectangle[8, 8];
+        Rectangle[,] Squares = new Rectangle[8, 8];
 
         Point Current;
 
@@ -94,22 +94,22 @@ namespace CheckersGame
         void Color(int X, int Y, System.Windows.Media.Color color)
         {
             var brush = new SolidColorBrush(color);
-            ds[X, Y] = new Rectangle
+            Squares[X, Y] = new Rectangle
             {
                 Stroke = System.Windows.Media.Brushes.Black,
                 StrokeThickness = 2,
             };
-            ds[X, Y].Fill = brush;
+            Squares[X, Y].Fill = brush;
         }
         void Image(int X, int Y, bool PColor)
         {
-            ds[X, Y] = new Rectangle
+            Squares[X, Y] = new Rectangle
             {
                 Stroke = System.Windows.Media.Brushes.Black,
                 StrokeThickness = 2,
 
             };
-            ds[X, Y].Fill = new ImageBrush(new BitmapImage(new System.Uri("Checkers/" + PColor.ToString() + ".jpg", UriKind.Relative)));
+            Squares[X, Y].Fill = new ImageBrush(new BitmapImage(new System.Uri("Checkers/" + PColor.ToString() + ".jpg", UriKind.Relative)));
         }
         
         void ShowNormMove(int x, int y, int Dir, bool Check)
@@ -235,11 +235,11 @@ namespace CheckersGame
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    Canvas.SetLeft(ds[i, j], i * 50);// set position x
-                    Canvas.SetTop(ds[i, j], j * 50);// set position y
-                    ds[i, j].Width = 50;//set size width
-                    ds[i, j].Height = 50;//set size height
-                    canMain.Children.Add(ds[i, j]);// add to canvas
+                    Canvas.SetLeft(Squares[i, j], i * 50);// set position x
+                    Canvas.SetTop(Squares[i, j], j * 50);// set position y
+                    Squares[i, j].Width = 50;//set size width
+                    Squares[i, j].Height = 50;//set size height
+                    canMain.Children.Add(Squares[i, j]);// add to canvas
                 }
             }
         }
